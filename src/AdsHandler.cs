@@ -44,7 +44,7 @@ public class AdsHandler : MonoBehaviour
     
     void Start()
     {
-		
+        instance = this;
 		DontDestroyOnLoad(this.gameObject);
         Admob.Instance().bannerEventHandler += onBannerEvent;
         Admob.Instance().interstitialEventHandler += onInterstitialEvent;
