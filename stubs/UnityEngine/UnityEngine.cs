@@ -70,6 +70,7 @@ namespace UnityEngine
             }
             Component component = (Component)Activator.CreateInstance(type, true);
             component.gameObject = this;
+            component.name = name;
             components.Add(component);
             return component;
         }
