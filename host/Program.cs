@@ -45,8 +45,9 @@ public static class Program
             Console.WriteLine("missing a value: " + string.Join(" ", words));
             return;
         }
-        GameObject target = GameObject.Find(words.Length > 1 ? words[1] : "");
-        if (target == null && (words[0] == "press" || words[0] == "click" || words[0] == "show"))
+        bool named = words[0] == "press" || words[0] == "click" || words[0] == "show";
+        GameObject target = named ? GameObject.Find(words[1]) : null;
+        if (named && target == null)
         {
             Console.WriteLine("not found: " + words[1]);
             return;
