@@ -35,7 +35,7 @@ public class AdsHandler : MonoBehaviour
         {
             if (instance == null)
             {
-                instance = new AdsHandler();
+                instance = FindObjectOfType<AdsHandler>();
             }
             return instance;
         }
@@ -68,6 +68,14 @@ public class AdsHandler : MonoBehaviour
 
       #elif UNITY_IPHONE
            Admob.Instance().setForChildren(true);
+           Admob.Instance().setTesting(TestMode);
+           Admob.Instance().initAdmob(BannerIDIOS, IntestitialIDIOS);
+           ShowBanner();
+           Chartboost.CreateWithAppId(ChartBoostAppIdIOS, ChartBoostSignIdIOS);
+           loadInterstitial();
+           ChartboostInit();
+           LoadUnityAD();
+           InitMoreBtn();
        # endif
 	
     }
@@ -113,7 +121,11 @@ public class AdsHandler : MonoBehaviour
     {
         if (Advertisement.isSupported)
         {
+#if UNITY_IPHONE
+            Advertisement.Initialize(UnityIOS, TestMode);
+#else
             Advertisement.Initialize(UnityAndroid, TestMode);
+#endif
         }
     }
 

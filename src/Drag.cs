@@ -573,4 +573,10 @@ public class Drag : MonoBehaviour
             GameObject.Find("Indicator").transform.localScale=Vector3.one;
         }
     }
+    // Method when Drag.cs is destroyed, also mid-drag where no OnMouseUp follows..
+    void OnDestroy()
+    {
+        // Mouse image visibility on
+        Cursor.visible = true;
+    }
 }

@@ -8,6 +8,7 @@
     /// </summary>
     public class SceneFour : MonoBehaviour
     {
+        bool Finished;
         // Use this for initialization
         void Start()
         {
@@ -53,9 +54,8 @@
                     GameObject.Find("ball_stick1").AddComponent<Drag>();
                     break;
 
-                // No Drag is added here, because CurrentStick_Change already added it to ball 2
-                // before this runs. Cases 3 to 7 add it in both places, so those balls get two
-                // Drag components.
+                // No Drag is added here for balls 2 to 7, because CurrentStick_Change already
+                // added it before this runs.
                 case 2:
                     iTween.MoveTo(GameObject.Find("ball_stick2"), iTween.Hash("x", -0.8355f, "y", 4.0696f, "time", 0.5f, "easetype", iTween.EaseType.linear));
                     yield return new WaitForSeconds(0.5f);
@@ -70,7 +70,6 @@
                     yield return new WaitForSeconds(0.5f);
                     iTween.MoveTo(GameObject.Find("ball_stick3"), iTween.Hash("x", 1.16225f, "y", 2.3703f, "time", 0.5f, "easetype", iTween.EaseType.linear));
                     yield return new WaitForSeconds(0.5f);
-                    GameObject.Find("ball_stick3").AddComponent<Drag>();
                     GameObject.Find("ball_stick3").GetComponent<tk2dSprite>().SortingOrder = 10;
                     break;
                 case 4:
@@ -78,7 +77,6 @@
                     yield return new WaitForSeconds(0.5f);
                     iTween.MoveTo(GameObject.Find("ball_stick4"), iTween.Hash("x", 1.16225f, "y", 2.3703f, "time", 0.5f, "easetype", iTween.EaseType.linear));
                     yield return new WaitForSeconds(0.5f);
-                    GameObject.Find("ball_stick4").AddComponent<Drag>();
                     GameObject.Find("ball_stick4").GetComponent<tk2dSprite>().SortingOrder = 10;
                     break;
                 case 5:
@@ -86,7 +84,6 @@
                     yield return new WaitForSeconds(0.5f);
                     iTween.MoveTo(GameObject.Find("ball_stick5"), iTween.Hash("x", 1.16225f, "y", 2.3703f, "time", 0.5f, "easetype", iTween.EaseType.linear));
                     yield return new WaitForSeconds(0.5f);
-                    GameObject.Find("ball_stick5").AddComponent<Drag>();
                     GameObject.Find("ball_stick5").GetComponent<tk2dSprite>().SortingOrder = 10;
                     break;
                 case 6:
@@ -94,7 +91,6 @@
                     yield return new WaitForSeconds(0.5f);
                     iTween.MoveTo(GameObject.Find("ball_stick6"), iTween.Hash("x", 1.16225f, "y", 2.3703f, "time", 0.5f, "easetype", iTween.EaseType.linear));
                     yield return new WaitForSeconds(0.5f);
-                    GameObject.Find("ball_stick6").AddComponent<Drag>();
                     GameObject.Find("ball_stick6").GetComponent<tk2dSprite>().SortingOrder = 10;
                     break;
                 case 7:
@@ -102,7 +98,6 @@
                     yield return new WaitForSeconds(0.5f);
                     iTween.MoveTo(GameObject.Find("ball_stick7"), iTween.Hash("x", 1.16225f, "y", 2.3703f, "time", 0.5f, "easetype", iTween.EaseType.linear));
                     yield return new WaitForSeconds(0.5f);
-                    GameObject.Find("ball_stick7").AddComponent<Drag>();
                     GameObject.Find("ball_stick7").GetComponent<tk2dSprite>().SortingOrder = 10;
                     // With CurrentStick at 8 no case matches, so nothing is brought in after the
                     // last ball.
@@ -227,11 +222,11 @@
                 Application.LoadLevel(Application.loadedLevel - 1);
             }
 
-            // Nothing resets CurrentStick once it reaches 8, so this runs every frame: the
-            // particle and sound are restarted and a new NextBtn tween is queued each frame until
-            // the scene changes.
-            if (GameManager.Instance.CurrentStick == 8)
+            // Nothing resets CurrentStick once it reaches 8, so Finished keeps the particle, the
+            // sound and the NextBtn tween to one start.
+            if (GameManager.Instance.CurrentStick == 8 && !Finished)
             {
+                Finished = true;
                 GameObject.Find("Done_Particle").GetComponent<ParticleSystem>().Play();
                 GameObject.Find("Particle_S").GetComponent<AudioSource>().Play();
                 iTween.MoveTo(GameObject.Find("NextBtn"), iTween.Hash("x", 0f, "y", -4.4f, "delay", 0.5f, "time", 0.5f, "easetype", iTween.EaseType.linear));

@@ -7,6 +7,7 @@ using System.Collections;
 /// </summary>
 public class SceneNine : MonoBehaviour {
 	
+    bool ButtonsIn;
 	// Use this for initialization
 	void Start () 
     {
@@ -77,10 +78,10 @@ public class SceneNine : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
     {
-        // Five eats bring the buttons in; this runs every frame while the count stays at 5, so the
-        // MoveTo is started again on each frame.
-        if (GameManager.Instance.EatCount == 5)
+        // Five eats bring the buttons in, once.
+        if (GameManager.Instance.EatCount == 5 && !ButtonsIn)
         {
+            ButtonsIn = true;
             iTween.MoveTo(GameObject.Find("Buttons"), iTween.Hash("x", 0.07f, "y", -3.88f, "easetype", iTween.EaseType.easeInBack, "delay", 0.3f));
         }
 	}

@@ -49,6 +49,8 @@ public class SceneSeven : MonoBehaviour
 
         iTween.MoveTo(GameObject.Find("ChoclatePop"), iTween.Hash("x", -.3524403f, "y", -4.350000f, "islocal", true, "time", 0.2f, "easetype", iTween.EaseType.linear));
 
+        yield return new WaitForSeconds(.5f);
+
         GameObject.Find("ChoclatePop").GetComponent<tk2dSprite>().SetSprite("after dip");
 
         // With time 0 the pop flips upside down at once, then it turns back upright over 1 s.

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -13,17 +14,20 @@ using Xunit;
 static class Game
 {
     /// <summary>
-    /// Builds the scene and runs its first frame (Start).
+    /// Builds each scene in turn and runs its first frame (Start); the menu first brings the ads in.
     /// </summary>
-    public static void Load(string scene)
+    public static void Load(params string[] scenes)
     {
         Layouts.Install();
         Engine.Reset();
         typeof(GameManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         typeof(AdsHandler).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        Application.LoadLevel(scene);
-        Engine.Frame();
-        Engine.Frame();
+        foreach (string scene in scenes)
+        {
+            Application.LoadLevel(scene);
+            Engine.Frame();
+            Engine.Frame();
+        }
     }
 
     public static T Get<T>(string name)
@@ -56,6 +60,16 @@ static class Game
             Console.SetOut(console);
         }
         return log.ToString();
+    }
+
+    /// <summary>
+    /// The tweens still waiting or running on the object.
+    /// </summary>
+    public static int Tweens(string name)
+    {
+        List<iTween> tweens = (List<iTween>)typeof(iTween).GetField("tweens", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        FieldInfo target = typeof(iTween).GetField("transform", BindingFlags.NonPublic | BindingFlags.Instance);
+        return tweens.FindAll(tween => target.GetValue(tween) == GameObject.Find(name).transform).Count;
     }
 
     public static void AssertAt(string name, float x, float y)

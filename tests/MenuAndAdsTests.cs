@@ -1,3 +1,5 @@
+using System.Reflection;
+using admob;
 using UnityEngine;
 using Xunit;
 
@@ -124,7 +126,9 @@ public class MenuAndAdsTests
     [Fact]
     public void AnInterstitialThatIsNotReadyIsLoadedInsteadOfShown()
     {
-        Game.Load("Scene5");
+        Game.Load("MainMenu", "Scene5");
+        // No interstitial has come from the network yet.
+        typeof(Admob).GetField("interstitialReady", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Admob.Instance(), false);
 
         string log = Click("Scene_5", "NextButton", 0.5f);
 

@@ -9,7 +9,7 @@ public class SceneOneTests
     /// </summary>
     static void CrushTheCake()
     {
-        Game.Load("Scene1");
+        Game.Load("MainMenu", "Scene1");
         Engine.Wait(2);
         for (int piece = 1; piece <= 4; piece++)
         {
@@ -96,6 +96,7 @@ public class SceneOneTests
 
         Game.Drop("Bowl", 0, 0);
         Game.AssertAt("Bowl", 0.711f, -0.379f);
+        Assert.True(Cursor.visible);
         Engine.Wait(1);
         Assert.Equal(50, GameObject.Find("Bowl").transform.eulerAngles.z, 0.01);
         Assert.True(Game.Get<ParticleSystem>("Cream_Particle").isPlaying);

@@ -36,7 +36,7 @@ public class SceneTests
     [Fact]
     public void SceneThreeCarriesThePiecesToThePlateInItsOrder()
     {
-        Game.Load("Scene3");
+        Game.Load("MainMenu", "Scene3");
         Engine.Wait(1.2f);
         List<string> carried = new List<string>();
 
@@ -78,13 +78,14 @@ public class SceneTests
 
         Assert.True(Game.Get<ParticleSystem>("Done_Particle").isPlaying);
         Game.AssertAt("NextBtn", 0, -4.4f);
+        Assert.Equal(0, Game.Tweens("NextBtn"));
         Next("Scene_4", 5);
     }
 
     [Fact]
     public void SceneFiveFreezesThePlateForTenSeconds()
     {
-        Game.Load("Scene5");
+        Game.Load("MainMenu", "Scene5");
         Engine.Wait(1.5f);
 
         Game.Drop("Plate", 0, -0.5f);
@@ -168,11 +169,11 @@ public class SceneTests
     [Fact]
     public void SceneSevenDipsThePop()
     {
-        Game.Load("Scene7");
+        Game.Load("MainMenu", "Scene7");
         Engine.Wait(1);
 
         Game.Drop("ChoclatePop", 0, -2);
-        Engine.Wait(4);
+        Engine.Wait(4.5f);
 
         Assert.Equal("after dip", Game.Get<tk2dSprite>("ChoclatePop").spriteName);
         Game.AssertAt("ChoclatePop", -0.35f, -3.21f);
@@ -232,6 +233,7 @@ public class SceneTests
 
         Assert.Equal(5, GameManager.Instance.EatCount);
         Game.AssertAt("Buttons", 0.07f, -3.88f);
+        Assert.Equal(0, Game.Tweens("Buttons"));
         Assert.Contains("Open URL: https://play.google.com/store/apps/details?id=", Game.Log(() =>
         {
             GameObject.Find("Scene_9").SendMessage("Rate_Button");

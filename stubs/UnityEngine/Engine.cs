@@ -248,6 +248,14 @@ namespace UnityEngine
             return false;
         }
 
+        static void SendOnDestroy(Component component)
+        {
+            if (component is MonoBehaviour behaviour)
+            {
+                Call(behaviour, "OnDestroy");
+            }
+        }
+
         static void Remove(Object obj)
         {
             Component component = obj as Component;
@@ -255,6 +263,7 @@ namespace UnityEngine
             {
                 component.destroyed = true;
                 component.gameObject.components.Remove(component);
+                SendOnDestroy(component);
                 return;
             }
             GameObject gameObject = (GameObject)obj;
@@ -267,6 +276,7 @@ namespace UnityEngine
             foreach (Component part in gameObject.components)
             {
                 part.destroyed = true;
+                SendOnDestroy(part);
             }
             foreach (Transform child in gameObject.transform.children.ToArray())
             {

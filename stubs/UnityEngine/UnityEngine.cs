@@ -25,6 +25,22 @@ namespace UnityEngine
         {
             ((GameObject)target).kept = true;
         }
+
+        /// <summary>
+        /// The first live component of that type, else null.
+        /// </summary>
+        public static T FindObjectOfType<T>() where T : Component
+        {
+            foreach (GameObject obj in Engine.objects)
+            {
+                T found = obj.GetComponent<T>();
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
     }
 
     public class GameObject : Object
