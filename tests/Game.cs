@@ -69,7 +69,8 @@ static class Game
     {
         List<iTween> tweens = (List<iTween>)typeof(iTween).GetField("tweens", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
         FieldInfo target = typeof(iTween).GetField("transform", BindingFlags.NonPublic | BindingFlags.Instance);
-        return tweens.FindAll(tween => target.GetValue(tween) == GameObject.Find(name).transform).Count;
+        Transform transform = GameObject.Find(name).transform;
+        return tweens.FindAll(tween => target.GetValue(tween) == transform).Count;
     }
 
     public static void AssertAt(string name, float x, float y)
