@@ -84,7 +84,7 @@
                         GameObject.Find("FreezerParticle").GetComponent<ParticleSystem>().Play();
                 	GameObject.Find("Feezertimer_S").GetComponent<AudioSource>().Play(); 
                 }
-                timetext.text = "Time : " + Mathf.CeilToInt(timer);
+                timetext.text = "Time : " + timer;
                 timer--;
             }
             yield return new WaitForSeconds(0.5f);

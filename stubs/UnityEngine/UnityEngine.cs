@@ -404,14 +404,6 @@ namespace UnityEngine
         }
     }
 
-    public static class Mathf
-    {
-        public static int CeilToInt(float f)
-        {
-            return (int)Math.Ceiling(f);
-        }
-    }
-
     public class WaitForSeconds
     {
         internal readonly float seconds;
